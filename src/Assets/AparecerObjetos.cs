@@ -19,7 +19,7 @@ public class AparecerObjetos : MonoBehaviour
 
 		for(int i = 0; i < columnPoolSize; i ++)
 		{
-			columns[i] = (GameObject)Instantiate(obstaculosPrefab[i], objectPoolPosition, Quaternion.identity);
+			columns[i] = Instantiate(obstaculosPrefab[i], objectPoolPosition, Quaternion.identity);
 		}
 		timeSiceLastSpawned = spawnRate;
 	}

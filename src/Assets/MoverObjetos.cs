@@ -6,7 +6,7 @@ public class MoverObjetos : MonoBehaviour {
 
 	private void Awake()
 	{
-		rb2d = GetComponent<Rigidbody2D>() as Rigidbody2D;
+		rb2d = GetComponent<Rigidbody2D>();
 	}
 
 	private void Update()
