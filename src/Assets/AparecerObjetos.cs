@@ -4,7 +4,7 @@ public class AparecerObjetos : MonoBehaviour
 {
 	public GameObject[] obstaculosPrefab;
 	private GameObject[] columns;
-	private float timeSiceLastSpawned;
+	private float timeSinceLastSpawned;
 	private int currentColumn = 0;
 	private int columnPoolSize=5;
 	public float columnMax = 2.5f;
@@ -21,16 +21,16 @@ public class AparecerObjetos : MonoBehaviour
 		{
 			columns[i] = Instantiate(obstaculosPrefab[i], objectPoolPosition, Quaternion.identity);
 		}
-		timeSiceLastSpawned = spawnRate;
+		timeSinceLastSpawned = spawnRate;
 	}
 
 
 	private void Update()
 	{
-		timeSiceLastSpawned += Time.deltaTime;
-		if (!Controlador.instancia.GameOver && timeSiceLastSpawned >= spawnRate) 
+		timeSinceLastSpawned += Time.deltaTime;
+		if (!Controlador.instancia.GameOver && timeSinceLastSpawned >= spawnRate) 
 		{
-			timeSiceLastSpawned = 0;
+			timeSinceLastSpawned = 0;
 			float spawnYPos = Random.Range(columnMin, columnMax);
 
 			columns[currentColumn].transform.position = new Vector2(spawnXPos, spawnYPos);
