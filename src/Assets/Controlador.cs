@@ -13,7 +13,7 @@ public class Controlador : MonoBehaviour {
     public Text distanciaText, TextoPerdiste, Reiniciar;
     int DistanciaMax;
     int Distancia = -1;
-    private string gameName = "-1";
+    private string copiaDistancia = "-1";
     public void Awake()
     {
         instancia = this;
@@ -56,7 +56,7 @@ public class Controlador : MonoBehaviour {
     }
     public void AumentarPuntuacion()
     {
-        gameName = (Convert.ToInt32(gameName) + 1).ToString();
+        copiaDistancia = (Convert.ToInt32(copiaDistancia) + 1).ToString();
         Distancia++;
         ActualizarPuntos();
     }
@@ -68,7 +68,7 @@ public class Controlador : MonoBehaviour {
             SistemaSonido.instancia.Explosion();
         }
         GameOver = true;
-        if (Distancia == Convert.ToInt32 (gameName))
+        if (Distancia == Convert.ToInt32 (copiaDistancia))
         {
             if (Distancia > DistanciaMax)
             {
